@@ -49,7 +49,7 @@ namespace TestCodeGen
                         // That is the text raised when the file has no .NET manifest, as with a
                         // native COM library, and it is the only case routed to TlbImp. Every
                         // other load error is shown as is.
-                        if (messages[2] == " The module was expected to contain an assembly manifest")
+                        if (messages.Length > 2 && messages[2] == " The module was expected to contain an assembly manifest")
                         {
                             ret += "Could not load file or assembly.;";
                             string tlbimpFolder = string.Empty;
@@ -241,13 +241,8 @@ namespace TestCodeGen
                                     {
                                         Type type = param.ParameterType;
                                         PropertyByClass(nodeMethod, type);
-                                        nodeMethod.FirstNode.ImageKey = "param.ico";
-                                        nodeMethod.FirstNode.SelectedImageKey = "param.ico";
-                                        // The loop stops at the first user-class parameter, so
-                                        // parameters after it get no nodes. Code that indexes
-                                        // method children by parameter position depends on this
-                                        // layout.
-                                        break;
+                                        nodeMethod.LastNode.ImageKey = "param.ico";
+                                        nodeMethod.LastNode.SelectedImageKey = "param.ico";
                                     }
                                     else if (param.ParameterType.FullName != null)
                                     {
@@ -272,11 +267,9 @@ namespace TestCodeGen
                         {
                             Type type = prop.PropertyType;
                             PropertyByClass(nodeLib, type);
-                            nodeLib.FirstNode.ImageKey = "property.ico";
-                            nodeLib.FirstNode.SelectedImageKey = "property.ico";
-                            // Expanding the first user-class property ends the loop, so later
-                            // properties of the class are not listed.
-                            break;
+                            nodeLib.LastNode.Name = prop.Name;
+                            nodeLib.LastNode.ImageKey = "property.ico";
+                            nodeLib.LastNode.SelectedImageKey = "property.ico";
                         }
                         else if ((prop.PropertyType.FullName != null) && prop.PropertyType.IsPublic)
                         {
@@ -303,6 +296,11 @@ namespace TestCodeGen
             nodeClass.Tag = t.Assembly.Location;
             nodeClass.ToolTipText = t.FullName;
             currNode.Nodes.Add(nodeClass);
+            // A type already expanded on the path above (a class, method or type node with its
+            // full name) gets its node but is not expanded again.
+            for (TreeNode above = currNode; above != null; above = above.Parent)
+                if (above.ToolTipText == t.FullName)
+                    return;
             PropertyInfo[] properties = t.GetProperties();
             foreach (PropertyInfo prop in properties)
                 if (prop.PropertyType.FullName != null)
@@ -311,8 +309,7 @@ namespace TestCodeGen
                     {
                         Type type = prop.PropertyType;
                         PropertyByClass(nodeClass, type);
-                        // Nesting follows only the first user-class property at each level. A type
-                        // whose property is of its own type keeps recursing through this call.
+                        // Nesting follows only the first user-class property at each level.
                         break;
                     }
                     else if (prop.PropertyType.FullName != null && prop.PropertyType.IsPublic)
@@ -383,9 +380,9 @@ namespace TestCodeGen
         }
         internal static void CSHeader(StringBuilder csBuild, string classFullName)
         {
-            // Only the last two dotted segments are kept. "A.B.C" gives namespace "B" and class
-            // "C", so classFullName needs at least two segments.
-            string classNamespace = classFullName.Split('.')[classFullName.Split('.').Length - 2];
+            // The namespace is all before the last dot. "A.B.C" gives namespace "A.B" and class
+            // "C", so classFullName needs a namespace.
+            string classNamespace = classFullName.Substring(0, classFullName.LastIndexOf('.'));
             string className = classFullName.Split('.')[classFullName.Split('.').Length - 1];
             //import libraries
             csBuild.Append("using System;\n");
@@ -647,8 +644,8 @@ namespace TestCodeGen
         }
         internal static void CBehindBody(StringBuilder vbPageBuilder, MethodInfo mtd, string classFullName)
         {
-            // Same split as in CSHeader. "A.B.C" makes the page instantiate "B.C".
-            string classNamespace = classFullName.Split('.')[classFullName.Split('.').Length - 2];
+            // Same split as in CSHeader. "A.B.C" makes the page instantiate "A.B.C".
+            string classNamespace = classFullName.Substring(0, classFullName.LastIndexOf('.'));
             string className = classFullName.Split('.')[classFullName.Split('.').Length - 1];
             vbPageBuilder.Append("\tProtected Sub Button_" + mtd.Name + "_Click(ByVal sender As Object, ByVal e As System.EventArgs) Handles Button_" + mtd.Name + ".Click\r\n");
             vbPageBuilder.Append("\t\tDim clToTest As New " + classNamespace + "." + className + "()\r\n");
@@ -802,9 +799,9 @@ namespace TestCodeGen
                 {
                     CreateAssemblyInfo(targetFolder, className);
                     // The .nunit file goes beside the test library that the project builds into
-                    // bin\\debug, and the .csproj.user file starts NUnit with that file as its
+                    // bin\\Debug, and the .csproj.user file starts NUnit with that file as its
                     // argument.
-                    CreateNUnitProj(targetFolder + "\\bin\\debug", "NUnitTest_" + className + ".dll");
+                    CreateNUnitProj(targetFolder + "\\bin\\Debug", "NUnitTest_" + className + ".dll");
                     CreateCSProjUser(targetFolder, "NUnitTest_" + className, "NUnitTest_" + className);
                     return "Visual Studio project created.";
                 }
@@ -910,9 +907,6 @@ namespace TestCodeGen
                 if (key == "NUnitFrameworkInstall")
                 {
                     NUnitInstallPath = appSettings[key];
-                    // The last character of the setting is dropped before "bin\\nunit.exe" is
-                    // appended.
-                    NUnitInstallPath = NUnitInstallPath.Remove(NUnitInstallPath.Length - 1, 1);
                     NUnitInstallPath += "bin\\nunit.exe";
                     break;
                 }

@@ -112,7 +112,7 @@ namespace TestCodeGen
 
                 // An empty path means no dump file was written, so there is nothing to open.
                 if(xmlPath !="")
-                    Process.Start(xmlPath);
+                    this.OpenInDesktop(xmlPath);
             }
         }
 
@@ -166,17 +166,9 @@ namespace TestCodeGen
                         ItemNodeTarget.ExpandAll();
 
                         //Create Dir for menu TestCodeGeneretion - Write file TestClassName.cs
-                        string[] dr = ItemNodeTarget.Nodes[0].Name.Split('.');
-                        // Takes the last two dot-separated parts of the full class name, so
-                        // "A.B.C.D" gives folder "C.D". The name must contain at least one dot, or
-                        // the index becomes -1.
-                        string sx = dr[(ItemNodeTarget.Nodes[0].Name.Split('.')).Length - 2];
-                        string dx = dr[(ItemNodeTarget.Nodes[0].Name.Split('.')).Length - 1];
-
-
-                        // The folder sits under the application start-up path, and CreateDirectory
-                        // does nothing if it already exists.
-                        System.IO.Directory.CreateDirectory(Application.StartupPath + @"\" + sx + @"." + dx);
+                        // The folder, named after the full class name, sits under the application
+                        // start-up path, and CreateDirectory does nothing if it already exists.
+                        System.IO.Directory.CreateDirectory(Application.StartupPath + @"\" + ItemNodeTarget.Nodes[0].Name);
                     }
 
                     listBox1.Items.Clear();
@@ -497,7 +489,7 @@ namespace TestCodeGen
                     {
                         this.Panel(Color.Lime, "Created NUnit project.");
 
-                        Process.Start(projName);
+                        this.OpenInDesktop(projName);
 
                         this.Panel(Color.Lime, "Run NUnit project.");
                     }
@@ -519,14 +511,14 @@ namespace TestCodeGen
                         // page.
                         Thread.Sleep(5000);
 
-                        Process.Start("http://localhost/" + className + "/Default.aspx");
+                        this.OpenInDesktop("http://localhost/" + className + "/Default.aspx");
                     }
                     else
                         this.Panel(Color.Red, "IIS not found!");
                     //////////////////
 
 
-                    Process.Start(filesTargetPath);
+                    this.OpenInDesktop(filesTargetPath);
 
                     this.Panel(Color.Lime, "Open Test Files Folder.");
                 }
@@ -554,6 +546,19 @@ namespace TestCodeGen
                 this.listBox1.SetSelected(this.listBox1.Items.Count - 1, true);
         }
 
+
+        //Opens a file, folder or URL in its desktop program; a failure is only reported
+        private void OpenInDesktop(String target)
+        {
+            try
+            {
+                Process.Start(target);
+            }
+            catch (Exception err)
+            {
+                this.Panel(Color.Red, err.Message);
+            }
+        }
 
         private void cleanAllToolStripMenuItem1_Click(object sender, EventArgs e)
         {

@@ -1,0 +1,18 @@
+// Test data: a compiled NUnit test library, as the generated VS project builds one.
+using NUnit.Framework;
+
+namespace Shop.Orders_NU
+{
+    [TestFixture]
+    public class Order_Fixture
+    {
+        [Test]
+        public void Count_TC() { }
+
+        [Test]
+        public void Place_TC() { }
+
+        [Test]
+        public void Name_TC() { }
+    }
+}
