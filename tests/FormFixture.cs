@@ -39,8 +39,8 @@ namespace TestCodeGen.Tests
                 f.Dispose();
             // The jobs write beside the program, which under nunit-console is the console's folder.
             foreach (string name in new string[] { "Shop.Orders.Order", "Shop.Orders_NU.Order_Fixture" })
-                if (Directory.Exists(Path.Combine(Application.StartupPath, name)))
-                    Directory.Delete(Path.Combine(Application.StartupPath, name), true);
+                if (Directory.Exists(ClassFolder(name)))
+                    Directory.Delete(ClassFolder(name), true);
             File.Delete(Path.Combine(Application.StartupPath, "Dump_Shop.xml"));
         }
 
@@ -71,10 +71,16 @@ namespace TestCodeGen.Tests
             return lines;
         }
 
+        /// <summary>Runs a private event handler of Form1.</summary>
+        protected void Handle(string handler, object sender, EventArgs e)
+        {
+            typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, e });
+        }
+
         /// <summary>Runs a handler of Form1 as a click on its menu item does.</summary>
         protected void Click(string handler)
         {
-            typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Handle(handler, null, EventArgs.Empty);
         }
 
         /// <summary>"Load .NET Assembly" with the library picked in its file dialog.</summary>
@@ -87,8 +93,7 @@ namespace TestCodeGen.Tests
         /// <summary>Drops a node on the right tree, as the drag from the left tree ends.</summary>
         protected void Drop(TreeNode node)
         {
-            DragEventArgs drop = new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
-            typeof(Form1).GetMethod("treeView_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Right, drop });
+            Handle("treeView_DragDrop", Right, new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
         }
 
         protected static TreeNode Find(TreeView tree, string name)
