@@ -84,7 +84,7 @@ namespace TestCodeGen
             {
                 this.Panel(Color.Lime, s);
 
-                if (s != "Load Assembly cancel by user.;")
+                if (s != "Load Assembly cancel by user." && s != "")
                     step2 = true;
             }
             

@@ -101,11 +101,16 @@ namespace TestCodeGen.Tests
             return tree.Nodes.Find(name, true)[0];
         }
 
+        protected Timer AnswerDialogs(string fileName)
+        {
+            return AnswerDialogs(fileName, false);
+        }
+
         /// <summary>
         /// Until disposed, answers each modal dialog: a file dialog gets fileName, and the default
-        /// button is pressed. The dialogs' titles are kept in dialogs.
+        /// button (or, with cancel, the Cancel button) is pressed. The dialogs' titles are kept in dialogs.
         /// </summary>
-        protected Timer AnswerDialogs(string fileName)
+        protected Timer AnswerDialogs(string fileName, bool cancel)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -118,7 +123,7 @@ namespace TestCodeGen.Tests
                             if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
                                 c.Text = fileName;
                         dialogs.Add(dialog.Text);
-                        ((Button)dialog.AcceptButton).PerformClick();
+                        ((Button)(cancel ? dialog.CancelButton : dialog.AcceptButton)).PerformClick();
                         return;
                     }
             };

@@ -27,6 +27,7 @@ namespace TestCodeGen.Tests
             CollectionAssert.AreEqual(new string[] { "return", "a" }, Column(order.Nodes["Count"], false));
             CollectionAssert.AreEqual(new string[] { "field.ico", "param.ico", "param.ico" }, Column(order.Nodes["Place"], true));
             Assert.AreEqual("qty", order.Nodes["Place"].Nodes[2].Name);
+            Assert.AreEqual("STEP 2: Drag and drop Class from left side to right side.", Messages.Items[Messages.Items.Count - 1]);
         }
 
         [Test]
@@ -43,8 +44,12 @@ namespace TestCodeGen.Tests
         }
 
         [Test]
-        public void AFileThatIsNotAnAssemblyShowsItsError()
+        public void ACancelOrAFileThatIsNotAnAssemblyLoadsNothing()
         {
+            using (AnswerDialogs(null, true))
+                Click("menu_LoadAssembly_Click");
+            CollectionAssert.AreEqual(new string[] { "Load Assembly cancel by user.", "" }, Lines(), "no STEP 2 hint");
+
             string notAssembly = Path.GetTempFileName();
             Load(notAssembly);
             File.Delete(notAssembly);
