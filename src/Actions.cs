@@ -88,12 +88,11 @@ namespace TestCodeGen
                                 p.StartInfo.RedirectStandardOutput = true;
                                 ret += "Try to create interop...;";
                                 p.Start();
-                                // Close releases the process handle without waiting for TlbImp to
-                                // finish. The fixed one-second sleep is the only wait before the
-                                // output file is checked, so a slower run is reported as a failed
-                                // interop.
+                                // TlbImp's output is read to its end and its exit awaited, so the
+                                // output file is checked only after TlbImp has written it.
+                                p.StandardOutput.ReadToEnd();
+                                p.WaitForExit();
                                 p.Close();
-                                System.Threading.Thread.Sleep(1000);
                                 string targetAssemblyPath = Application.StartupPath + "\\" + fi.Name;
                                 if (File.Exists(targetAssemblyPath))
                                 {
@@ -215,7 +214,7 @@ namespace TestCodeGen
                                 nodeRet.SelectedImageKey = "field.ico";
                                 nodeMethod.Nodes.Add(nodeRet);
                             }
-                            else if ((pretInfo.ParameterType.FullName != null) && pretInfo.ParameterType.IsClass && (pretInfo.ParameterType.Namespace.ToString().IndexOf("System") == -1))
+                            else if ((pretInfo.ParameterType.FullName != null) && pretInfo.ParameterType.IsClass && ((pretInfo.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
                             {
                                 Type type = pretInfo.ParameterType;
                                 PropertyByClass(nodeMethod, type);
@@ -237,7 +236,7 @@ namespace TestCodeGen
                             {
                                 if (param.ParameterType.FullName != null)
                                 {
-                                    if ((param.ParameterType.FullName != null) && param.ParameterType.IsClass && !param.IsOut && (param.ParameterType.Namespace.ToString().IndexOf("System") == -1))
+                                    if ((param.ParameterType.FullName != null) && param.ParameterType.IsClass && !param.IsOut && ((param.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
                                     {
                                         Type type = param.ParameterType;
                                         PropertyByClass(nodeMethod, type);
@@ -263,7 +262,7 @@ namespace TestCodeGen
                 foreach (PropertyInfo prop in properties)
                     if (prop.PropertyType.FullName != null)
                     {
-                        if ((prop.PropertyType.FullName != null) && prop.PropertyType.IsClass && (prop.PropertyType.Namespace.ToString().IndexOf("System") == -1))
+                        if ((prop.PropertyType.FullName != null) && prop.PropertyType.IsClass && ((prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
                         {
                             Type type = prop.PropertyType;
                             PropertyByClass(nodeLib, type);
@@ -305,7 +304,7 @@ namespace TestCodeGen
             foreach (PropertyInfo prop in properties)
                 if (prop.PropertyType.FullName != null)
                 {
-                    if (prop.PropertyType.FullName != null && ((prop.PropertyType.IsClass) && prop.PropertyType.Namespace.ToString().IndexOf("System") == -1))
+                    if (prop.PropertyType.FullName != null && ((prop.PropertyType.IsClass) && (prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
                     {
                         Type type = prop.PropertyType;
                         PropertyByClass(nodeClass, type);
@@ -381,8 +380,8 @@ namespace TestCodeGen
         internal static void CSHeader(StringBuilder csBuild, string classFullName)
         {
             // The namespace is all before the last dot. "A.B.C" gives namespace "A.B" and class
-            // "C", so classFullName needs a namespace.
-            string classNamespace = classFullName.Substring(0, classFullName.LastIndexOf('.'));
+            // "C"; a class of the global namespace gives an empty namespace and no using.
+            string classNamespace = classFullName.Substring(0, Math.Max(classFullName.LastIndexOf('.'), 0));
             string className = classFullName.Split('.')[classFullName.Split('.').Length - 1];
             //import libraries
             csBuild.Append("using System;\n");
@@ -390,7 +389,8 @@ namespace TestCodeGen
             csBuild.Append("using System.Text;\n");
             csBuild.Append("using NUnit.Framework;\n");
             csBuild.Append("using NUnit.Framework.SyntaxHelpers;\n");
-            csBuild.Append("using " + classNamespace + ";\n");
+            if (classNamespace != string.Empty)
+                csBuild.Append("using " + classNamespace + ";\n");
             csBuild.Append("\n");
 
             //open source namespace
@@ -435,7 +435,7 @@ namespace TestCodeGen
             CSClassIstance(csBuild, mbrNode.ToolTipText, clIstance);
             if (mtd.GetParameters().Length > 0)
             {
-                int i = 1;
+                int i = mtd.ReturnType.FullName != null ? 1 : 0;
                 string mbrNodeText = string.Empty;
                 csBuild.Append("\n");
                 csBuild.Append("\t\t\t//Declare method input variable, remember to valorize it.\n");
@@ -444,7 +444,8 @@ namespace TestCodeGen
                     if (Nameparam.ParameterType.Name == "String")
                     {
                         // Child 0 of a method node is the return node, so parameters are read from
-                        // child 1 onward, which is why i starts at 1. When the node text no longer
+                        // child 1 onward; a return or parameter type without a full name has no
+                        // node, so i starts at 0 or skips it. When the node text no longer
                         // equals the parameter name, it is taken as a value typed in for that
                         // parameter and written as a literal. Otherwise a default is written.
                         if (mbrNode.Nodes[i].Text != Nameparam.Name)
@@ -466,8 +467,10 @@ namespace TestCodeGen
                         else
                             csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = 0;\n");
                     }
-                    else if (Nameparam.GetType().IsClass)
+                    else if (Nameparam.ParameterType.IsByRef || !Nameparam.ParameterType.IsAbstract)
                     {
+                        // Interfaces and abstract classes cannot be created with new, so they are
+                        // only declared below, as other types are, unless passed by ref.
                         // A '&' in the type name marks a by-ref parameter. The trailing '&' is cut
                         // from the type text, so "System.Text.StringBuilder&" becomes
                         // "System.Text.StringBuilder". The variable is then only declared as null,
@@ -488,7 +491,8 @@ namespace TestCodeGen
                         csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
                     else
                         csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + ";\n");
-                    i++;
+                    if (Nameparam.ParameterType.FullName != null)
+                        i++;
                 }
             }
             csBuild.Append("\n");
@@ -502,19 +506,19 @@ namespace TestCodeGen
                 // The namespace test only looks at the second dotted segment, so any return type
                 // under "X.Collections" is rewritten. Example:
                 // "System.Collections.Generic.List`1[System.String]" has its brackets swapped to
-                // "System.Collections.Generic.List`1<System.String>". Then the first backtick is
-                // removed, and then the first '1' that is left. That gives
+                // "System.Collections.Generic.List`1<System.String>". Then the backtick and the
+                // digit after it are removed. That gives
                 // "System.Collections.Generic.List<System.String>", a name the C# compiler
-                // accepts.
-                if (mtd.ReturnType.ToString().Split('.')[1].ToString() == "Collections")
+                // accepts. A non-generic collection such as System.Collections.ArrayList has no
+                // backtick and keeps its name.
+                if (mtd.ReturnType.ToString().Split('.').Length > 1 && mtd.ReturnType.ToString().Split('.')[1].ToString() == "Collections")
                 {
                     tempRetVal = mtd.ReturnType.ToString();
                     tempRetVal = tempRetVal.Replace('[', '<');
                     tempRetVal = tempRetVal.Replace(']', '>');
                     int d = tempRetVal.IndexOf('`');
-                    tempRetVal = tempRetVal.Remove(d, 1);
-                    d = tempRetVal.IndexOf('1');
-                    tempRetVal = tempRetVal.Remove(d, 1);
+                    if (d != -1)
+                        tempRetVal = tempRetVal.Remove(d, 2);
                     csBuild.Append(tempRetVal + " ret = \n");
                 }
                 else
@@ -542,8 +546,9 @@ namespace TestCodeGen
             if (mtd.ReturnType.ToString() != "System.Void")
             {
                 // The expected value is the text of the method's first child node, quoted as a
-                // string. This is either the return type name or an edited value.
-                csBuild.Append("\t\t\tAssert.That(ret, Is.EqualTo(\"" + mbrNode.Nodes[0].Text + "\"), \"Error\");\n");
+                // string. This is either the return type name or an edited value. A return type
+                // without a full name has no node, and its name is used.
+                csBuild.Append("\t\t\tAssert.That(ret, Is.EqualTo(\"" + (mtd.ReturnType.FullName != null ? mbrNode.Nodes[0].Text : mtd.ReturnType.Name) + "\"), \"Error\");\n");
             }
             csBuild.Append("\t\t\tConsole.Out.WriteLine(\"Method ok\");\n");
             csBuild.Append("\t\t}\n");
@@ -644,11 +649,12 @@ namespace TestCodeGen
         }
         internal static void CBehindBody(StringBuilder vbPageBuilder, MethodInfo mtd, string classFullName)
         {
-            // Same split as in CSHeader. "A.B.C" makes the page instantiate "A.B.C".
-            string classNamespace = classFullName.Substring(0, classFullName.LastIndexOf('.'));
+            // Same split as in CSHeader, with the dot kept. "A.B.C" makes the page instantiate
+            // "A.B.C", and "C" of the global namespace "C".
+            string classNamespace = classFullName.Substring(0, classFullName.LastIndexOf('.') + 1);
             string className = classFullName.Split('.')[classFullName.Split('.').Length - 1];
             vbPageBuilder.Append("\tProtected Sub Button_" + mtd.Name + "_Click(ByVal sender As Object, ByVal e As System.EventArgs) Handles Button_" + mtd.Name + ".Click\r\n");
-            vbPageBuilder.Append("\t\tDim clToTest As New " + classNamespace + "." + className + "()\r\n");
+            vbPageBuilder.Append("\t\tDim clToTest As New " + classNamespace + className + "()\r\n");
             vbPageBuilder.Append("\t\tTry\r\n");
             // The method is called with no arguments, so this only compiles for parameterless
             // methods.
@@ -705,14 +711,14 @@ namespace TestCodeGen
             entry.Dispose();
             if (isVersion60)
             {
-                string PathToWebSite = Registry.LocalMachine.OpenSubKey(
-                      "Software\\Microsoft\\InetStp").GetValue(
+                string PathToWebSite = rkInetStp.GetValue(
                       "PathWWWRoot").ToString();//the root dir for all websites
+                rkInetStp.Close();
                 // The web folder and its Bin subfolder are created under the site's root before
                 // the metabase is touched.
+                bool bDirCreated = !Directory.Exists(PathToWebSite + "\\" + className);
                 DirectoryInfo dirWebApp = Directory.CreateDirectory(PathToWebSite + "\\" + className);
                 Directory.CreateDirectory(dirWebApp.FullName + "\\Bin");
-                bool bDirCreated = false;
                 try
                 {
                     DirectoryEntry w3svcEntry = new DirectoryEntry("IIS://" + WebSite + "/W3SVC/1/Root");
@@ -756,7 +762,7 @@ namespace TestCodeGen
                 {
                     // The folder is deleted only if this call created it.
                     if (bDirCreated)
-                        Directory.Delete(dirWebApp.FullName);
+                        Directory.Delete(dirWebApp.FullName, true);
                     System.Windows.Forms.MessageBox.Show(ex.StackTrace, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return "";
                 }
@@ -764,6 +770,7 @@ namespace TestCodeGen
             }
             else
             {
+                rkInetStp.Close();
                 return "";
             }
         }

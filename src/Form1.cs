@@ -339,15 +339,27 @@ namespace TestCodeGen
                         //method selected?
                         if (memberNode.ImageKey.ToString() == "method.ico" && memberNode.Checked)
                         {
-                            // GetMethod by name alone throws AmbiguousMatchException when the
-                            // class has overloads of that name.
-                            MethodInfo mi = t.GetMethod(memberNode.Name);
+                            // Overloads share the name: the one taken has the return node (when
+                            // its type has a full name) and then its parameter types in the
+                            // tooltips of the node's children.
+                            MethodInfo mi = null;
+                            foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public))
+                            {
+                                int c = m.ReturnType.FullName != null ? 1 : 0;
+                                bool same = m.Name == memberNode.Name;
+                                foreach (ParameterInfo p in m.GetParameters())
+                                    if (p.ParameterType.FullName != null)
+                                        same = same && c < memberNode.Nodes.Count && memberNode.Nodes[c++].ToolTipText == p.ParameterType.FullName;
+                                if (same && c == memberNode.Nodes.Count)
+                                    mi = m;
+                            }
                             Actions.CSMemberBody(contentItemCS, mi, "myClToTest", memberNode);
                         }
                         //property selected?
                         if (memberNode.ImageKey.ToString() == "property.ico" && memberNode.Checked)
                         {
-                            PropertyInfo pi = t.GetProperty(memberNode.Name);
+                            // Indexers share the name Item, so the type in the tooltip is matched too.
+                            PropertyInfo pi = Array.Find(t.GetProperties(), delegate(PropertyInfo p) { return p.Name == memberNode.Name && p.PropertyType.FullName == memberNode.ToolTipText; });
 
                             Actions.CSMemberBody(contentItemCS, pi, "myClToTest", memberNode);
                         }
@@ -436,7 +448,9 @@ namespace TestCodeGen
                     {
                         
                         //Console itemRootNode member info
-                        MethodInfo miMyType = mytype.GetMethod(methodNodeChildren.Name);
+                        // The page uses only the name, so the first method of that name is taken
+                        // even when it has overloads.
+                        MethodInfo miMyType = Array.Find(mytype.GetMethods(), delegate(MethodInfo m) { return m.Name == methodNodeChildren.Name; });
 
                         // Only checked nodes with the NUnit icon are written to the page and the
                         // code-behind. The other child nodes are skipped.

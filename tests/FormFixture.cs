@@ -38,7 +38,7 @@ namespace TestCodeGen.Tests
             foreach (Form f in open)
                 f.Dispose();
             // The jobs write beside the program, which under nunit-console is the console's folder.
-            foreach (string name in new string[] { "Shop.Orders.Order", "Shop.Orders_NU.Order_Fixture" })
+            foreach (string name in new string[] { "Shop.Orders.Order", "Shop.Orders.Basket", "Label", "Shop.Orders_NU.Order_Fixture", "Smoke_Fixture" })
                 if (Directory.Exists(ClassFolder(name)))
                     Directory.Delete(ClassFolder(name), true);
             File.Delete(Path.Combine(Application.StartupPath, "Dump_Shop.xml"));

@@ -25,6 +25,7 @@ namespace TestCodeGen.Tests
             StringAssert.Contains("namespace Shop.Orders_NU", code);
             foreach (string member in new string[] { "Count", "Place", "Ship" })
                 StringAssert.Contains("public void " + member + "_TC()", code);
+            StringAssert.Contains("System.Int32 qty = 0;", code, "the parameter after a class-typed one");
             StringAssert.DoesNotContain("Name_TC", code);
             Assert.IsTrue(File.Exists(Path.Combine(folder, "NUnitTest_Shop.Orders.Order.csproj")));
             Assert.IsTrue(File.Exists(Path.Combine(folder, "Properties/AssemblyInfo.cs")));
@@ -33,6 +34,31 @@ namespace TestCodeGen.Tests
             string user = File.ReadAllText(Path.Combine(folder, "NUnitTest_Shop.Orders.Order.csproj.user"));
             StringAssert.Contains("<StartProgram>" + ConfigurationManager.AppSettings["NUnitFrameworkInstall"] + "bin\\nunit.exe</StartProgram>", user);
             StringAssert.StartsWith("STEP 6", Lines()[Lines().Count - 3]);
+        }
+
+        [Test]
+        public void TestCodeForOverloadsAndTypesWithoutANodeOrANew()
+        {
+            Load(Data("Shop.dll"));
+            Drop(Find(Left, "Shop.Orders.Basket"));
+            Right.Nodes[0].Nodes[0].Checked = true;
+
+            Click("createTestTemplateToolStripMenuItem_Click");
+
+            string code = File.ReadAllText(Path.Combine(ClassFolder("Shop.Orders.Basket"), "NUnitTest_Shop.Orders.Basket.cs"));
+            foreach (string line in new string[] {
+                "System.Int32 qty = 0;", "System.String code = String.Empty;", // each overload of Add
+                "System.Collections.ArrayList ret = ", // a collection that is not generic
+                "System.IDisposable card;", // an interface is declared, not created
+                "Label ret = ", // a type of the global namespace
+                "System.String kind = String.Empty;", "Is.EqualTo(\"T\")", // a generic return has no node
+                "System.Int32 ret = myClToTest.Item;" }) // of two indexers, the one ticked
+                StringAssert.Contains(line, code);
+
+            Drop(Find(Left, "Label"));
+            Click("createTestTemplateToolStripMenuItem_Click");
+            code = File.ReadAllText(Path.Combine(ClassFolder("Label"), "NUnitTest_Label.cs"));
+            StringAssert.DoesNotContain("using ;", code, "a class of the global namespace");
         }
 
         [Test]
@@ -61,6 +87,11 @@ namespace TestCodeGen.Tests
             StringAssert.Contains("<assembly path=\"ShopTests.dll\" />", File.ReadAllText(Path.Combine(folder, "ShopTests.nunit")));
             CollectionAssert.Contains(Lines(), "IIS not found!");
             Assert.AreEqual("Open Test Files Folder.", Lines()[Lines().Count - 1]);
+
+            Drop(Find(Left, "Smoke_Fixture"));
+            Right.Nodes[0].Nodes[0].Checked = true;
+            Click("menu_CreateTestFiles_Click");
+            StringAssert.Contains("Dim clToTest As New Smoke_Fixture()", File.ReadAllText(Path.Combine(ClassFolder("Smoke_Fixture"), "Default.aspx.vb")));
 
             Load(Data("Shop.dll"));
             Drop(Find(Left, "Shop.Orders.Order"));

@@ -27,6 +27,7 @@ namespace TestCodeGen.Tests
             CollectionAssert.AreEqual(new string[] { "return", "a" }, Column(order.Nodes["Count"], false));
             CollectionAssert.AreEqual(new string[] { "field.ico", "param.ico", "param.ico" }, Column(order.Nodes["Place"], true));
             Assert.AreEqual("qty", order.Nodes["Place"].Nodes[2].Name);
+            Assert.IsNotNull(Find(Left, "Shop.Orders.Basket").Nodes["Note"].Nodes["Label"].Nodes["Text"], "a type of the global namespace");
             Assert.AreEqual("STEP 2: Drag and drop Class from left side to right side.", Messages.Items[Messages.Items.Count - 1]);
         }
 

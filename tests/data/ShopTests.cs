@@ -1,6 +1,13 @@
 // Test data: a compiled NUnit test library, as the generated VS project builds one.
 using NUnit.Framework;
 
+[TestFixture]
+public class Smoke_Fixture
+{
+    [Test]
+    public void Run_TC() { }
+}
+
 namespace Shop.Orders_NU
 {
     [TestFixture]
@@ -14,5 +21,9 @@ namespace Shop.Orders_NU
 
         [Test]
         public void Name_TC() { }
+
+        public void Check(int count) { }
+
+        public void Check(string name) { }
     }
 }
