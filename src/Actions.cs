@@ -80,7 +80,7 @@ namespace TestCodeGen
                                 // application folder. The retry below loads that copy instead of
                                 // the original.
                                 string arg = "\"" + fi.FullName + "\"" + " /out:" + "\"" + Application.StartupPath + "\\" + fi.Name + "\"";
-                                System.Diagnostics.Process p = new Process();
+                                Process p = new Process();
                                 p.StartInfo.FileName = tlbimpFolder + "TlbImp.exe";
                                 p.StartInfo.Arguments = arg;
                                 p.StartInfo.CreateNoWindow = true;
@@ -182,7 +182,7 @@ namespace TestCodeGen
                 {
                     // Accessor methods are dropped by substring match. Any method whose name
                     // contains "set_" or "get_" anywhere is left out of the tree as well.
-                    if (m.Name.ToString().IndexOf("set_") == -1 && m.Name.ToString().IndexOf("get_") == -1)
+                    if (m.Name.IndexOf("set_") == -1 && m.Name.IndexOf("get_") == -1)
                     {
                         TreeNode nodeMethod = new TreeNode(m.Name);
                         nodeMethod.Name = m.Name;
@@ -236,14 +236,14 @@ namespace TestCodeGen
                             {
                                 if (param.ParameterType.FullName != null)
                                 {
-                                    if ((param.ParameterType.FullName != null) && param.ParameterType.IsClass && !param.IsOut && ((param.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
+                                    if (param.ParameterType.IsClass && !param.IsOut && ((param.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
                                     {
                                         Type type = param.ParameterType;
                                         PropertyByClass(nodeMethod, type);
                                         nodeMethod.LastNode.ImageKey = "param.ico";
                                         nodeMethod.LastNode.SelectedImageKey = "param.ico";
                                     }
-                                    else if (param.ParameterType.FullName != null)
+                                    else
                                     {
                                         TreeNode nodeParam = new TreeNode(param.Name);
                                         nodeParam.Name = param.Name;
@@ -262,7 +262,7 @@ namespace TestCodeGen
                 foreach (PropertyInfo prop in properties)
                     if (prop.PropertyType.FullName != null)
                     {
-                        if ((prop.PropertyType.FullName != null) && prop.PropertyType.IsClass && ((prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
+                        if (prop.PropertyType.IsClass && ((prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
                         {
                             Type type = prop.PropertyType;
                             PropertyByClass(nodeLib, type);
@@ -270,7 +270,7 @@ namespace TestCodeGen
                             nodeLib.LastNode.ImageKey = "property.ico";
                             nodeLib.LastNode.SelectedImageKey = "property.ico";
                         }
-                        else if ((prop.PropertyType.FullName != null) && prop.PropertyType.IsPublic)
+                        else if (prop.PropertyType.IsPublic)
                         {
                             TreeNode nodeProp = new TreeNode(prop.Name);
                             nodeProp.Name = prop.Name;
@@ -304,14 +304,14 @@ namespace TestCodeGen
             foreach (PropertyInfo prop in properties)
                 if (prop.PropertyType.FullName != null)
                 {
-                    if (prop.PropertyType.FullName != null && ((prop.PropertyType.IsClass) && (prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
+                    if (prop.PropertyType.IsClass && (prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1)
                     {
                         Type type = prop.PropertyType;
                         PropertyByClass(nodeClass, type);
                         // Nesting follows only the first user-class property at each level.
                         break;
                     }
-                    else if (prop.PropertyType.FullName != null && prop.PropertyType.IsPublic)
+                    else if (prop.PropertyType.IsPublic)
                     {
                         TreeNode nodeProp = new TreeNode(prop.Name);
                         nodeProp.Name = prop.Name;
@@ -436,7 +436,6 @@ namespace TestCodeGen
             if (mtd.GetParameters().Length > 0)
             {
                 int i = mtd.ReturnType.FullName != null ? 1 : 0;
-                string mbrNodeText = string.Empty;
                 csBuild.Append("\n");
                 csBuild.Append("\t\t\t//Declare method input variable, remember to valorize it.\n");
                 foreach (ParameterInfo Nameparam in mtd.GetParameters())
@@ -477,10 +476,10 @@ namespace TestCodeGen
                         // because the call below passes it with "ref".
                         if (Nameparam.ParameterType.Name.IndexOf('&') == -1)
                             CSClassIstance(csBuild, Nameparam.ParameterType.ToString(), Nameparam.Name);
-                        else if (Nameparam.ParameterType.Name.IndexOf('&') != -1)
+                        else
                             CSClassNoIstance(csBuild, Nameparam.ParameterType.ToString().Remove(Nameparam.ParameterType.ToString().Length - 1), Nameparam.Name);
                     }
-                    else if (Nameparam.ParameterType.ToString().Split('.')[0].ToString().ToLower() == "object")
+                    else if (Nameparam.ParameterType.ToString().Split('.')[0].ToLower() == "object")
                     {
                         if (mbrNode.Nodes[i].Text != Nameparam.Name)
                             csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
@@ -511,7 +510,7 @@ namespace TestCodeGen
                 // "System.Collections.Generic.List<System.String>", a name the C# compiler
                 // accepts. A non-generic collection such as System.Collections.ArrayList has no
                 // backtick and keeps its name.
-                if (mtd.ReturnType.ToString().Split('.').Length > 1 && mtd.ReturnType.ToString().Split('.')[1].ToString() == "Collections")
+                if (mtd.ReturnType.ToString().Split('.').Length > 1 && mtd.ReturnType.ToString().Split('.')[1] == "Collections")
                 {
                     tempRetVal = mtd.ReturnType.ToString();
                     tempRetVal = tempRetVal.Replace('[', '<');
@@ -601,7 +600,7 @@ namespace TestCodeGen
             // Drops the last extension. "NUnitTest_Foo.dll" builds ".NUnitTest_Foo", and the
             // Remove below strips the leading dot. A name like "a.b.dll" gives "a.b".
             for (int i = 0; i <= tempString.Split('.').Length - 2; i++)
-                fileName += "." + tempString.Split('.')[i].ToString();
+                fileName += "." + tempString.Split('.')[i];
             fileName = fileName.Remove(0, 1);
             StreamWriter sw = new StreamWriter(targetFolder + "\\" + fileName + ".nunit", false);
             sw.Write(nunitBld);
@@ -848,10 +847,10 @@ namespace TestCodeGen
             string nunitReference = string.Empty;
             // LoadFile is used only to read the full display name for the project reference. A
             // load failure returns a message instead of "ok".
-            try { nunitReference = Assembly.LoadFile(filePath).FullName.ToString(); }
+            try { nunitReference = Assembly.LoadFile(filePath).FullName; }
             catch (Exception loadEx) { return "CreateCSProj(): Error LoadFile " + filePath + loadEx.Message; }
             string asmTestReference = string.Empty;
-            try { asmTestReference = Assembly.LoadFrom(assemblyToTestPath).FullName.ToString(); }
+            try { asmTestReference = Assembly.LoadFrom(assemblyToTestPath).FullName; }
             catch (Exception loadEx) { return "CreateCSProj(): Error LoadFile " + assemblyToTestPath + loadEx.Message; }
             StringBuilder csproj = new StringBuilder();
             csproj.Append("<Project DefaultTargets=\"Build\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\n");

@@ -6,11 +6,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Reflection;
-using System.Reflection.Emit;
-using NUnit.Framework;
 using System.Diagnostics;
 using System.Collections.Specialized;
-using System.DirectoryServices;
 
 namespace TestCodeGen
 {
@@ -157,7 +154,7 @@ namespace TestCodeGen
                     // empty and each drop replaces the class dropped before.
                     this.CreateRootNode(this.treeView1.Nodes[0].Tag.ToString());
 
-                    TreeNode ItemNodeTarget = (TreeNode)this.treeView2.Nodes[0];
+                    TreeNode ItemNodeTarget = this.treeView2.Nodes[0];
 
                     if ((ItemNodeTarget.TreeView != ClassItemNode.TreeView) && (ItemNodeTarget.Nodes.Count == 0))
                     {
@@ -307,7 +304,7 @@ namespace TestCodeGen
             {
                 // A tooltip of "TestFixtureAttribute" marks a class from a test assembly. This
                 // action takes only classes without it, and one such fixture ends the whole loop.
-                if (classNode.ImageKey.ToString() == "class.ico" && classNode.ToolTipText != "TestFixtureAttribute")
+                if (classNode.ImageKey == "class.ico" && classNode.ToolTipText != "TestFixtureAttribute")
                 {
                     string fileAndPath = classNode.Tag.ToString();
                     string className = classNode.Name;
@@ -337,7 +334,7 @@ namespace TestCodeGen
                     foreach (TreeNode memberNode in classNode.Nodes)
                     {
                         //method selected?
-                        if (memberNode.ImageKey.ToString() == "method.ico" && memberNode.Checked)
+                        if (memberNode.ImageKey == "method.ico" && memberNode.Checked)
                         {
                             // Overloads share the name: the one taken has the return node (when
                             // its type has a full name) and then its parameter types in the
@@ -356,7 +353,7 @@ namespace TestCodeGen
                             Actions.CSMemberBody(contentItemCS, mi, "myClToTest", memberNode);
                         }
                         //property selected?
-                        if (memberNode.ImageKey.ToString() == "property.ico" && memberNode.Checked)
+                        if (memberNode.ImageKey == "property.ico" && memberNode.Checked)
                         {
                             // Indexers share the name Item, so the type in the tooltip is matched too.
                             PropertyInfo pi = Array.Find(t.GetProperties(), delegate(PropertyInfo p) { return p.Name == memberNode.Name && p.PropertyType.FullName == memberNode.ToolTipText; });
@@ -398,7 +395,7 @@ namespace TestCodeGen
                     else
                         this.Panel(Color.Red, msgError);
                 }
-                else if (classNode.ImageKey.ToString() == "class.ico" && classNode.ToolTipText == "TestFixtureAttribute")
+                else if (classNode.ImageKey == "class.ico" && classNode.ToolTipText == "TestFixtureAttribute")
                 {
                     this.Panel(Color.Lime, "Cannot select this item for test case assembly.");
                     return;
@@ -426,10 +423,8 @@ namespace TestCodeGen
             {
                 // This action is the reverse of the test-code action: only classes marked as NUnit
                 // fixtures are taken, and a plain class ends the loop.
-                if (itemRootNode.ImageKey.ToString() == "class.ico" && itemRootNode.ToolTipText == "TestFixtureAttribute")
+                if (itemRootNode.ImageKey == "class.ico" && itemRootNode.ToolTipText == "TestFixtureAttribute")
                 {
-                    itemRootNode.Tag.ToString();
-
                     string className = itemRootNode.Name;
                     string filesTargetPath = Application.StartupPath + @"\" + itemRootNode.Name;
 
@@ -438,8 +433,6 @@ namespace TestCodeGen
 
                     StringBuilder contentItemCBehind = new StringBuilder();
                     Actions.CBehindHeader(contentItemCBehind);
-
-                    int nodeCount = 0;
 
                     Type mytype = asm.GetType(itemRootNode.Name);
 
@@ -454,13 +447,12 @@ namespace TestCodeGen
 
                         // Only checked nodes with the NUnit icon are written to the page and the
                         // code-behind. The other child nodes are skipped.
-                        if (methodNodeChildren.ImageKey.ToString() == "nu.ico" && methodNodeChildren.Checked)
+                        if (methodNodeChildren.ImageKey == "nu.ico" && methodNodeChildren.Checked)
                         {
 
                             Actions.ASPXBody(contentItemASPX, miMyType);
                             Actions.CBehindBody(contentItemCBehind, miMyType, className);
                         }
-                        nodeCount++;
                     }
 
                     Actions.ASPXFooter(contentItemASPX, filesTargetPath);
@@ -536,7 +528,7 @@ namespace TestCodeGen
 
                     this.Panel(Color.Lime, "Open Test Files Folder.");
                 }
-                else if (itemRootNode.ImageKey.ToString() == "class.ico" && itemRootNode.ToolTipText != "TestFixtureAttribute")
+                else if (itemRootNode.ImageKey == "class.ico" && itemRootNode.ToolTipText != "TestFixtureAttribute")
                 {
                     this.Panel(Color.Lime, "Cannot select this item for class library.");
                     return;
