@@ -216,8 +216,7 @@ namespace TestCodeGen
                             }
                             else if ((pretInfo.ParameterType.FullName != null) && pretInfo.ParameterType.IsClass && ((pretInfo.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
                             {
-                                Type type = pretInfo.ParameterType;
-                                PropertyByClass(nodeMethod, type);
+                                PropertyByClass(nodeMethod, pretInfo.ParameterType);
                                 nodeMethod.FirstNode.ImageKey = "field.ico";
                                 nodeMethod.FirstNode.SelectedImageKey = "field.ico";
                             }
@@ -238,8 +237,7 @@ namespace TestCodeGen
                                 {
                                     if (param.ParameterType.IsClass && !param.IsOut && ((param.ParameterType.Namespace ?? string.Empty).IndexOf("System") == -1))
                                     {
-                                        Type type = param.ParameterType;
-                                        PropertyByClass(nodeMethod, type);
+                                        PropertyByClass(nodeMethod, param.ParameterType);
                                         nodeMethod.LastNode.ImageKey = "param.ico";
                                         nodeMethod.LastNode.SelectedImageKey = "param.ico";
                                     }
@@ -264,8 +262,7 @@ namespace TestCodeGen
                     {
                         if (prop.PropertyType.IsClass && ((prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1))
                         {
-                            Type type = prop.PropertyType;
-                            PropertyByClass(nodeLib, type);
+                            PropertyByClass(nodeLib, prop.PropertyType);
                             nodeLib.LastNode.Name = prop.Name;
                             nodeLib.LastNode.ImageKey = "property.ico";
                             nodeLib.LastNode.SelectedImageKey = "property.ico";
@@ -306,8 +303,7 @@ namespace TestCodeGen
                 {
                     if (prop.PropertyType.IsClass && (prop.PropertyType.Namespace ?? string.Empty).IndexOf("System") == -1)
                     {
-                        Type type = prop.PropertyType;
-                        PropertyByClass(nodeClass, type);
+                        PropertyByClass(nodeClass, prop.PropertyType);
                         // Nesting follows only the first user-class property at each level.
                         break;
                     }
@@ -438,35 +434,35 @@ namespace TestCodeGen
                 int i = mtd.ReturnType.FullName != null ? 1 : 0;
                 csBuild.Append("\n");
                 csBuild.Append("\t\t\t//Declare method input variable, remember to valorize it.\n");
-                foreach (ParameterInfo Nameparam in mtd.GetParameters())
+                foreach (ParameterInfo param in mtd.GetParameters())
                 {
-                    if (Nameparam.ParameterType.Name == "String")
+                    if (param.ParameterType.Name == "String")
                     {
                         // Child 0 of a method node is the return node, so parameters are read from
                         // child 1 onward; a return or parameter type without a full name has no
                         // node, so i starts at 0 or skips it. When the node text no longer
                         // equals the parameter name, it is taken as a value typed in for that
                         // parameter and written as a literal. Otherwise a default is written.
-                        if (mbrNode.Nodes[i].Text != Nameparam.Name)
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = \"" + mbrNode.Nodes[i].Text + "\";\n");
+                        if (mbrNode.Nodes[i].Text != param.Name)
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = \"" + mbrNode.Nodes[i].Text + "\";\n");
                         else
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = String.Empty;\n");
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = String.Empty;\n");
                     }
-                    else if (Nameparam.ParameterType.Name == "Boolean")
+                    else if (param.ParameterType.Name == "Boolean")
                     {
-                        if (mbrNode.Nodes[i].Text != Nameparam.Name)
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
+                        if (mbrNode.Nodes[i].Text != param.Name)
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
                         else
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = false;\n");
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = false;\n");
                     }
-                    else if (Nameparam.ParameterType.Name == "Int32" || Nameparam.ParameterType.Name == "Int64")
+                    else if (param.ParameterType.Name == "Int32" || param.ParameterType.Name == "Int64")
                     {
-                        if (mbrNode.Nodes[i].Text != Nameparam.Name)
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
+                        if (mbrNode.Nodes[i].Text != param.Name)
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
                         else
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = 0;\n");
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = 0;\n");
                     }
-                    else if (Nameparam.ParameterType.IsByRef || !Nameparam.ParameterType.IsAbstract)
+                    else if (param.ParameterType.IsByRef || !param.ParameterType.IsAbstract)
                     {
                         // Interfaces and abstract classes cannot be created with new, so they are
                         // only declared below, as other types are, unless passed by ref.
@@ -474,23 +470,23 @@ namespace TestCodeGen
                         // from the type text, so "System.Text.StringBuilder&" becomes
                         // "System.Text.StringBuilder". The variable is then only declared as null,
                         // because the call below passes it with "ref".
-                        if (Nameparam.ParameterType.Name.IndexOf('&') == -1)
-                            CSClassIstance(csBuild, Nameparam.ParameterType.ToString(), Nameparam.Name);
+                        if (param.ParameterType.Name.IndexOf('&') == -1)
+                            CSClassIstance(csBuild, param.ParameterType.ToString(), param.Name);
                         else
-                            CSClassNoIstance(csBuild, Nameparam.ParameterType.ToString().Remove(Nameparam.ParameterType.ToString().Length - 1), Nameparam.Name);
+                            CSClassNoIstance(csBuild, param.ParameterType.ToString().Remove(param.ParameterType.ToString().Length - 1), param.Name);
                     }
-                    else if (Nameparam.ParameterType.ToString().Split('.')[0].ToLower() == "object")
+                    else if (param.ParameterType.ToString().Split('.')[0].ToLower() == "object")
                     {
-                        if (mbrNode.Nodes[i].Text != Nameparam.Name)
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
+                        if (mbrNode.Nodes[i].Text != param.Name)
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
                         else
-                            csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = null;\n");
+                            csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = null;\n");
                     }
-                    else if (mbrNode.Nodes[i].Text != Nameparam.Name)
-                        csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
+                    else if (mbrNode.Nodes[i].Text != param.Name)
+                        csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + " = " + mbrNode.Nodes[i].Text + ";\n");
                     else
-                        csBuild.Append("\t\t\t" + Nameparam.ParameterType.ToString() + " " + Nameparam.Name + ";\n");
-                    if (Nameparam.ParameterType.FullName != null)
+                        csBuild.Append("\t\t\t" + param.ParameterType.ToString() + " " + param.Name + ";\n");
+                    if (param.ParameterType.FullName != null)
                         i++;
                 }
             }

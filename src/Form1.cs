@@ -141,14 +141,14 @@ namespace TestCodeGen
 			// Retrieve the node that was dragged.
 			if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode",false))
 			{
-				TreeNode servedNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
+				TreeNode draggedNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 
                 //check node selected
-                if (servedNode.ImageKey == "class.ico")
+                if (draggedNode.ImageKey == "class.ico")
                 { //Class Item
                     // The dropped node is cloned and its nested class nodes are stripped; the node
                     // in treeView1 is left untouched.
-                    TreeNode ClassItemNode = CallRemoveMethodsFromTargetTestNode(servedNode);
+                    TreeNode ClassItemNode = CallRemoveClassesFromTargetTestNode(draggedNode);
 
                     // CreateRootNode clears treeView2 each time, so the root below always starts
                     // empty and each drop replaces the class dropped before.
@@ -213,18 +213,18 @@ namespace TestCodeGen
             this.treeView2.Nodes.Clear();
             this.treeView2.Nodes.Add(node);
         }
-       //Call recursive method to remove methods from class item
-       private TreeNode CallRemoveMethodsFromTargetTestNode(TreeNode Node)
+       //Call recursive method to remove nested classes from class item
+       private TreeNode CallRemoveClassesFromTargetTestNode(TreeNode Node)
         {
             TreeNode newNode = (TreeNode)Node.Clone();
 
-            this.RemoveMethodsFromTargetTestNode(newNode);
+            this.RemoveClassesFromTargetTestNode(newNode);
 
             return newNode;
         }
 
-       //Recursive Function that remove methods from class item
-       private void RemoveMethodsFromTargetTestNode(TreeNode Node)
+       //Recursive Function that remove nested classes from class item
+       private void RemoveClassesFromTargetTestNode(TreeNode Node)
         {
             // Walks the children backwards so that removing one does not shift the children not
             // yet visited.
@@ -241,7 +241,7 @@ namespace TestCodeGen
                 else
                 {
                     if (current.Nodes.Count != 0)
-                        this.RemoveMethodsFromTargetTestNode(current);
+                        this.RemoveClassesFromTargetTestNode(current);
                 }
             }
         }
